@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using GalaSoft.MvvmLight.Messaging;
+using GalmevanClient.BindingClass_s;
+using GalmevanClient.MessengeMVVM;
+
+namespace GalmevanClient
+{
+    /// <summary>
+    /// Logica interna per App.xaml
+    /// </summary>
+    public partial class App : Application
+    {
+        public App()
+        {
+            Messenger.Default.Register<ExceptionMessage>(this, HandlerFromMsg);
+            AppDomain.CurrentDomain.UnhandledException += MyHandler;
+           
+        }
+
+        private void HandlerFromMsg(ExceptionMessage param)
+        {
+            Exception exc = param.Exception;
+            MyHandler(this, new UnhandledExceptionEventArgs(exc, true));
+        }
+
+        private void MyHandler(object sender, UnhandledExceptionEventArgs e)
+        {
+            
+            var ex = e.ExceptionObject as Exception;
+            ex = ex.InnerException;
+          
+            
+            
+            string message = "";
+            if (ex != null)
+            {
+                message = ex.Message;
+                string stackTrace = ex.StackTrace;
+            }
+           
+            ErrorMessage errorMessage = new ErrorMessage(new List<string>()
+            {
+                "Не предвиденная ошибка, приложение будет закрыто!",
+                " Проверьте, включен ли сервер.",
+                "Сообщение об ошибке: " + message
+            }, true);
+            Messenger.Default.Send(new NinjectModules.MessengeMVVM.CreateChildViewMessange(null,
+                NinjectModules.MessengeMVVM.ViewKinds.ResultView, errorMessage));
+            Shutdown();
+        }
+
+        private void App_OnStartup(object sender, StartupEventArgs e)
+        {
+            FrameworkElement.LanguageProperty.OverrideMetadata(typeof(FrameworkElement),
+                new FrameworkPropertyMetadata(System.Windows.Markup.XmlLanguage.
+                    GetLanguage(System.Globalization.CultureInfo.CurrentCulture.IetfLanguageTag)));
+        }
+
+        public void Activate()
+        {
+            if (!MainWindow.IsVisible)
+            {
+                MainWindow.Show();
+                MainWindow.WindowState = WindowState.Maximized;
+            }
+
+            if (MainWindow.WindowState == WindowState.Minimized)
+            {
+                MainWindow.Activate();
+                MainWindow.WindowState = WindowState.Maximized;
+            }
+
+            if (!MainWindow.IsActive)
+            {
+                MainWindow.Activate();
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace GalmevanClient.View.Interfaces
+{
+    public interface IClosable
+    {
+        void Close();
+        
+    }
+}
