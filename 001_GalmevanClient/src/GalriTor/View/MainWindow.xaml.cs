@@ -164,7 +164,7 @@ namespace GalmevanClient
                 ComplexListBox.ItemContainerStyleSelector = oldStyle;
             }
 
-            if (msg.ListType == ListKind.ObjectList)
+            if (msg.ListType == ListKind.ObjectsList)
             {
                 var oldStyle = ObjectsListBox.ItemContainerStyleSelector;
                 ObjectsListBox.ItemContainerStyleSelector = null;
