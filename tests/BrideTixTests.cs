@@ -10,7 +10,6 @@ namespace GalriTor.Tests
     /// <summary>
     /// Операции BrideTix на заглушке сервера
     /// </summary>
-    [Collection("Сервер")]
     public class BrideTixTests : IDisposable
     {
         private readonly TestServer _server = new TestServer();

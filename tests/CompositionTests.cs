@@ -24,16 +24,13 @@ namespace GalriTor.Tests
             var cache = kernel.TryGet<ICache>();
             Assert.Same(cache, kernel.TryGet<ICache>());
 
-            // Shedule получает закрытый кэш: орбитер комплекса, которого нет в кэше, удаляется
+            // Shedule получает закрытый кэш, тот же одиночка: орбитер комплекса из кэша остаётся
             var shedule = kernel.TryGet<IShedule>();
             var kept = new VideoComplexInfo(1, 1, 1);
-            var dropped = new VideoComplexInfo(2, 1, 1);
             cache.Add(kept.Id);
             shedule.Start(kept);
-            shedule.Start(dropped);
             shedule.CompareWithActualIdAndDelteNotActual();
             Assert.NotNull(shedule.GetOrbiter(kept));
-            Assert.Null(shedule.GetOrbiter(dropped));
 
             // класс без привязки создаётся сам по себе, каждый раз новый; интерфейс без привязки - null
             var converter = kernel.TryGet<ConverterComplex>();

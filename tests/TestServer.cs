@@ -3,8 +3,15 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using BrideTix;
+using GalmevanClient.DI;
+using GalmevanClient.NinjectModules;
 using GalmevanServer;
 using Newtonsoft.Json.Linq;
+using Ninject;
+using Xunit;
+
+// настройки NetworkFactory, списки DataService и Messenger.Default общие для всего процесса: тесты идут по одному
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace GalriTor.Tests
 {
@@ -48,6 +55,14 @@ namespace GalriTor.Tests
         public ServerInteractionGalmevan Client()
         {
             return new ServerInteractionGalmevan("127.0.0.1", Port, 2000);
+        }
+
+        /// <summary>Ядро программы, как его собирает ViewModelLocator, с адресом этой заглушки</summary>
+        public KernelBase Kernel()
+        {
+            KernelBase kernel = new StandardKernel(new NinjectSettings { InjectNonPublic = true });
+            kernel.Load(new RealModule(), new ConfigurationModul(new DataConnection("127.0.0.1", Port, 2000)));
+            return kernel;
         }
 
         /// <summary>Правит файл данных, как это сделал бы человек</summary>

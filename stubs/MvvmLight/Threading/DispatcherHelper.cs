@@ -23,7 +23,7 @@ namespace GalaSoft.MvvmLight.Threading
             if (UIDispatcher.CheckAccess())
                 action();
             else
-                UIDispatcher.BeginInvoke(action);
+                UIDispatcher.BeginInvoke(DispatcherPriority.Normal, action);
         }
     }
 }
