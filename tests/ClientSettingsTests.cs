@@ -15,6 +15,9 @@ namespace GalriTor.Tests
     public class ClientSettingsTests : IDisposable
     {
         private readonly string _fileName = Guid.NewGuid() + ".xml";
+
+        // LoaderConfiguration складывает путь через "\\", как на Windows
+        private string FilePath => Directory.GetCurrentDirectory() + "\\" + _fileName;
         private readonly FakeWindow _window = new FakeWindow();
         private readonly List<CreateChildViewMessange> _messages = new List<CreateChildViewMessange>();
 
@@ -25,8 +28,7 @@ namespace GalriTor.Tests
 
         public void Dispose()
         {
-            // LoaderConfiguration складывает путь через "\\", как на Windows
-            File.Delete(Directory.GetCurrentDirectory() + "\\" + _fileName);
+            File.Delete(FilePath);
             File.Delete("restart.bat");
         }
 
@@ -41,7 +43,7 @@ namespace GalriTor.Tests
             var data = new LoaderConfiguration(_fileName).DataConnection;
 
             Assert.Equal(new object[] { "127.0.0.1", 7070, 5000 }, new object[] { data.IP, data.Port, data.TimeOut });
-            Assert.True(File.Exists(Directory.GetCurrentDirectory() + "\\" + _fileName));
+            Assert.True(File.Exists(FilePath));
         }
 
         [Fact]
