@@ -1,6 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
+using System.Text;
+using System.Threading.Tasks;
 using BrideTix;
 using BrideTix.ClientModel;
 using Xunit;
@@ -94,6 +97,28 @@ namespace GalriTor.Tests
             _client.UpdateComplexSetting(3, "Рампа 2");
 
             Assert.Equal("Рампа 2", _client.GetAllComplex()[2].ComplexInfo.Name);
+        }
+
+        [Fact]
+        public async Task UpdateComplexSettingSendsJsonWithoutTrailingComma()
+        {
+            int port = TestServer.FreePort();
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            var body = listener.GetContextAsync().ContinueWith(task =>
+            {
+                string text = new StreamReader(task.Result.Request.InputStream).ReadToEnd();
+                byte[] answer = Encoding.UTF8.GetBytes("{\"isSuccess\": true}");
+                task.Result.Response.OutputStream.Write(answer, 0, answer.Length);
+                task.Result.Response.Close();
+                return text;
+            });
+
+            new ServerInteractionGalmevan("127.0.0.1", port, 2000).UpdateComplexSetting(3, "Рампа 2");
+            listener.Stop();
+
+            Assert.Equal("{\n\t\"id\": \"3\",\"name\": \"Рампа 2\"\n}", await body);
         }
 
         [Fact]

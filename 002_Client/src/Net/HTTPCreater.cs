@@ -55,7 +55,7 @@ namespace BrideTix.util.Net
             {
                 resultParam += JsonConvert.ToString(item.Key ?? string.Empty) + ": " + JsonConvert.ToString(item.Value ?? string.Empty) + ",";
             }
-            resultParam += "\n}";
+            resultParam = resultParam.TrimEnd(',') + "\n}";
             return resultParam;
         }
 

@@ -22,8 +22,7 @@ namespace BrideTix.util.Net
 
         public static void SetNetworkParam(string baseURL, int port)
         {
-            _baseURL = baseURL;
-            _port = port;
+            SetNetworkParam(baseURL, port, _timeout);
         }
 
         public static NetworkProvider GetNetworkProvider()
