@@ -67,6 +67,14 @@ namespace GalriTor.Tests
 
             Assert.True(WaitFor(() => _connectStates.Contains(true)));
             Assert.True(_dataService.IsConnect.Value);
+
+            // окно привязано к Info.CameraIp и Info.ControllerIp: оповещение называет эти свойства
+            var changed = new List<string>();
+            var info = _dataService.Complexs[0].Info;
+            info.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+            info.CameraIp = "10.0.1.13";
+            info.ControllerIp = "10.0.1.23";
+            Assert.Equal(new[] { "CameraIp", "ControllerIp" }, changed);
         }
 
         [Fact]

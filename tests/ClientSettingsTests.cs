@@ -90,7 +90,7 @@ namespace GalriTor.Tests
 
             restart.RestartCommand.Execute(_window);
 
-            Assert.Equal("sleep 5\nstart \"\" \"GalriTor.exe\"", File.ReadAllText("restart.bat"));
+            Assert.Equal("timeout /t 5 /nobreak\nstart \"\" \"GalriTor.exe\"", File.ReadAllText("restart.bat"));
             Assert.True(restart.Close);
             Assert.True(_window.Closed);
         }

@@ -15,7 +15,7 @@ namespace GalmevanClient.CustomClass_s
         public CameraOrbiter()
         {
             _enabledStart = true;
-            _timer = new Timer() { Enabled = true, AutoReset = false };
+            _timer = new Timer() { Enabled = false, AutoReset = false };
             _timer.Elapsed += EndTime;
         }
 

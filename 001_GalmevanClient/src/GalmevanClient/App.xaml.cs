@@ -29,7 +29,7 @@ namespace GalmevanClient
         {
             
             var ex = e.ExceptionObject as Exception;
-            ex = ex.InnerException;
+            ex = ex?.InnerException ?? ex;
           
             
             

@@ -128,7 +128,7 @@ namespace GalmevanClient.BindingClass_s
                 }
 
                 _cameraIP = value;
-                RaisePropertyChanged("CameraIP");
+                RaisePropertyChanged("CameraIp");
             }
         }
 
@@ -145,7 +145,7 @@ namespace GalmevanClient.BindingClass_s
                 }
 
                 _controllerIP = value;
-                RaisePropertyChanged("ControllerIP");
+                RaisePropertyChanged("ControllerIp");
             }
         }
 

@@ -72,7 +72,7 @@ namespace GalmevanClient.ViewModel
             {
                 if (value == _url) return;
                 _url = value;
-                RaisePropertyChanged("IP");
+                RaisePropertyChanged("URL");
             }
         }
 
@@ -101,7 +101,7 @@ namespace GalmevanClient.ViewModel
             {
                 if (value == _timeOut) return;
                 _timeOut = value;
-                RaisePropertyChanged("Port");
+                RaisePropertyChanged("TimeOut");
             }
         }
 

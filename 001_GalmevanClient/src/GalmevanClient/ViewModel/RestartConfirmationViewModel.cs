@@ -34,7 +34,7 @@ namespace GalmevanClient.ViewModel
         /// </summary>
         protected void Restart(IClosable win)
         {
-            File.WriteAllText("restart.bat", @"sleep 5" + "\n" + @"start """" ""GalriTor.exe""");
+            File.WriteAllText("restart.bat", @"timeout /t 5 /nobreak" + "\n" + @"start """" ""GalriTor.exe""");
             Close = true;
             if (win != null) win.Close();
         }

@@ -197,6 +197,7 @@ namespace GalmevanClient.ViewModel
             {
                 _warningList?.Clear();
                 WarningObjects = null;
+                RaisePropertyChanged("WarningObjects");
                 WarningObjects?.Refresh();
                 // если кнопка аккордеон закрыть, обнулить все уведомления
                 if (button == "OpenButton")
@@ -244,6 +245,7 @@ namespace GalmevanClient.ViewModel
                     _dataService.NewWarnings?.Clear();
                     _warningList?.Clear();
                     WarningObjects = null;
+                    RaisePropertyChanged("WarningObjects");
                     WarningObjects?.Refresh();
                 }
             }
@@ -261,6 +263,7 @@ namespace GalmevanClient.ViewModel
                         ObservableObjects = CollectionViewSource.GetDefaultView(_dataService.ObservableObjects);
                         ObservableObjects?.Refresh();
                         VideoComplexs = CollectionViewSource.GetDefaultView(_dataService.Complexs);
+                        if (VideoComplexs != null) VideoComplexs.Filter = FilterComplexs;
                         VideoComplexs?.Refresh();
                         Complex = null;
                         break;

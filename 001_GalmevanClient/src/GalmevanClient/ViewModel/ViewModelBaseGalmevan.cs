@@ -80,8 +80,8 @@ namespace GalmevanClient.ViewModel
         protected virtual void ChoiceObjectFunction(ObservableObjectInfo parametr)
         {
             _choisedObjectInfo = parametr;
-            VideoComplexs.Filter = FilterComplexs;
-            VideoComplexs.Refresh();
+            if (VideoComplexs != null) VideoComplexs.Filter = FilterComplexs;
+            VideoComplexs?.Refresh();
         }
 
         /// <summary>
