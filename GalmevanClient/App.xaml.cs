@@ -21,8 +21,7 @@ namespace GalmevanClient
 
         private void HandlerFromMsg(ExceptionMessage param)
         {
-            Exception exc = param.Exception;
-            MyHandler(this, new UnhandledExceptionEventArgs(exc, true));
+            MyHandler(this, new UnhandledExceptionEventArgs(param.Exception, true));
         }
 
         private void MyHandler(object sender, UnhandledExceptionEventArgs e)
@@ -37,7 +36,6 @@ namespace GalmevanClient
             if (ex != null)
             {
                 message = ex.Message;
-                string stackTrace = ex.StackTrace;
             }
            
             ErrorMessage errorMessage = new ErrorMessage(new List<string>()

@@ -70,8 +70,7 @@ namespace GalmevanClient
 
         public void CreateWindow(CreateChildViewMessange msg)
         {
-            ViewKinds viewKinds = msg.TypeView;
-            switch (viewKinds)
+            switch (msg.TypeView)
             {
                 case ViewKinds.ResetCameraView:
                     var resultWindow = new OperationResultWindow();

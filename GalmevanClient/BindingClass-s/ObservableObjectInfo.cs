@@ -85,7 +85,7 @@ namespace GalmevanClient.BindingClass_s
 
         public bool Equals(ObservableObjectInfo objectInfo)
         {
-            if (objectInfo as object == null)
+            if (objectInfo == null)
             {
                 return false;
             }

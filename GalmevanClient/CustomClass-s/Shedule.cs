@@ -50,9 +50,9 @@ namespace GalmevanClient.CustomClass_s
         public void CompareWithActualIdAndDelteNotActual()
         {
             var idList = _cache.All();
-            var wiperKeysToRemove = System.Linq.Enumerable.ToList(ComplexWithScreenWiper.Where(
+            var wiperKeysToRemove = ComplexWithScreenWiper.Where(
                 item => !idList.Contains(item.Key)).Select(
-                    item => item.Key));
+                    item => item.Key).ToList();
             wiperKeysToRemove.ForEach(item =>
             {
                     ComplexWithScreenWiper.Remove(item);

@@ -15,14 +15,10 @@ namespace GalmevanClient.DI
         }
         public override void Load()
         {
-            var IP = DataConnection.IP;
-            var Port = DataConnection.Port;
-            var TimeOut= DataConnection.TimeOut;
-
             Bind<ServerInteractionGalmevan>().ToSelf().InSingletonScope()
-                .WithConstructorArgument("URL", IP)
-                .WithConstructorArgument("port", Port)
-                .WithConstructorArgument("timeOut", TimeOut);
+                .WithConstructorArgument("URL", DataConnection.IP)
+                .WithConstructorArgument("port", DataConnection.Port)
+                .WithConstructorArgument("timeOut", DataConnection.TimeOut);
         }
 
     }

@@ -34,8 +34,7 @@ namespace GalmevanClient.Model.Class_s
 
             try
             {
-                int complexId = complexInfo.Id;
-                _serverInteraction.ResetCamera(complexId);
+                _serverInteraction.ResetCamera(complexInfo.Id);
                 IsConnect.Value = true;
             }
             catch (System.Net.WebException)
@@ -60,8 +59,7 @@ namespace GalmevanClient.Model.Class_s
 
             try
             {
-                int complexId = complexInfo.Id;
-                _serverInteraction.OnScreenWiper(complexId);
+                _serverInteraction.OnScreenWiper(complexInfo.Id);
                 IsConnect.Value = true;
             }
             catch (System.Net.WebException)
