@@ -55,7 +55,7 @@ namespace GalmevanClient.DI
             }
             catch (Exception)
             {
-                Write("127.0.0.1", 7070, 5000);
+                Write(DefaultDataConnection.IP, DefaultDataConnection.Port, DefaultDataConnection.TimeOut);
                 _dataConnection = DefaultDataConnection;
             }
         }
