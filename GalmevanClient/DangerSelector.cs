@@ -11,8 +11,8 @@ namespace GalmevanClient
         public Style notInDanger { get; set; }
         public override Style SelectStyle(object item, DependencyObject container)
         {
-            var observableObjectInfo = (VideoComplex)item;
-            if (observableObjectInfo.IsWorking())
+            var complex = (VideoComplex)item;
+            if (complex.IsWorking())
                 return notInDanger;
             else
             {

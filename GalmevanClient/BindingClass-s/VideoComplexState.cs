@@ -17,11 +17,11 @@ namespace GalmevanClient.BindingClass_s
         private int _temperature;
         private bool _temperatureNormal;
         private bool _heaterOk;
-        private int _shootingModelId;
+        private int _shootingModeId;
 
-        public readonly string StateShooting1 = "Авто";
-        public readonly string StateShooting2 = "День";
-        public readonly string StateShooting3 = "Ночь";
+        public readonly string StateShootingAuto = "Авто";
+        public readonly string StateShootingDay = "День";
+        public readonly string StateShootingNight = "Ночь";
         
 
         #region Constructors
@@ -240,16 +240,16 @@ namespace GalmevanClient.BindingClass_s
 
         public int ShootingModeId
         {
-            get { return _shootingModelId; }
+            get { return _shootingModeId; }
 
             set
             {
-                if (value == _shootingModelId)
+                if (value == _shootingModeId)
                 {
                     return;
                 }
 
-                _shootingModelId = value;
+                _shootingModeId = value;
                 RaisePropertyChanged("ShootingMode");
             }
         }
@@ -258,17 +258,17 @@ namespace GalmevanClient.BindingClass_s
         {
             get
             {
-                switch (_shootingModelId)
+                switch (_shootingModeId)
                 {
                     case 0:
-                        return StateShooting1;
+                        return StateShootingAuto;
                     case 1:
-                        return StateShooting2;
+                        return StateShootingDay;
                     case 2:
-                        return StateShooting3;
+                        return StateShootingNight;
                     default:
 
-                        return StateShooting1;
+                        return StateShootingAuto;
 
                 }
                 
@@ -294,10 +294,10 @@ namespace GalmevanClient.BindingClass_s
             int hashPowerSuply = PowerSuply.GetHashCode();
             int hashTemperatureNormal = TemperatureNormal.GetHashCode();
             int hashTemperature = Temperature.GetHashCode();
-            int hasShootingMode = ShootingModeId.GetHashCode();
+            int hashShootingMode = ShootingModeId.GetHashCode();
 
             return hashTemperature ^ hashTemperatureNormal ^ hashCameraConnection ^ hashPowerSuply ^
-                    hashLight ^ hashHeaterOk ^ hashHeater ^ hashGlassHeater ^  hashControllerConnection ^ hasShootingMode;
+                    hashLight ^ hashHeaterOk ^ hashHeater ^ hashGlassHeater ^  hashControllerConnection ^ hashShootingMode;
         }
 
         /// <summary>

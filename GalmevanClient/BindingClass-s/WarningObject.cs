@@ -252,8 +252,8 @@ namespace GalmevanClient.BindingClass_s
         {
             int hashComplex = ComplexID.GetHashCode();
             int hashComplexName = (Complex == null) ? 0 : Complex.GetHashCode();
-            int hasObj = (Object == null) ? 0 : Object.GetHashCode();
-            return hashComplexName ^ hashComplex ^ hasObj;
+            int hashObj = (Object == null) ? 0 : Object.GetHashCode();
+            return hashComplexName ^ hashComplex ^ hashObj;
         }
     }
 }

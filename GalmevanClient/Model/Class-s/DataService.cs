@@ -108,18 +108,18 @@ namespace GalmevanClient.Model.Class_s
                             SwitcherThread.WaitOne();
                             MountingObject();
                             MountingComplex();
-                            bool valueChanges,valueChanges2, warning;
-                            ReviewCorrectStates(out valueChanges, out warning);
-                            ReviewCorrectObject(out valueChanges2);
+                            bool stateChanges, objectChanges, warning;
+                            ReviewCorrectStates(out stateChanges, out warning);
+                            ReviewCorrectObject(out objectChanges);
 
-                            if (valueChanges)
+                            if (stateChanges)
                             {
                                 GalaSoft.MvvmLight.Threading.DispatcherHelper.CheckBeginInvokeOnUI(() => 
                                 {
                                     GalaSoft.MvvmLight.Messaging.Messenger.Default.Send(new NinjectModules.MessengeMVVM.ApplyStyleToLists(NinjectModules.MessengeMVVM.ListKind.ComplexList));
                                 });
                             }
-                            if (valueChanges2)
+                            if (objectChanges)
                             {
                                 GalaSoft.MvvmLight.Threading.DispatcherHelper.CheckBeginInvokeOnUI(() => 
                                 {
