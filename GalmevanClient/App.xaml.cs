@@ -8,7 +8,7 @@ using GalmevanClient.MessengeMVVM;
 namespace GalmevanClient
 {
     /// <summary>
-    /// Logica interna per App.xaml
+    /// Логика взаимодействия для App.xaml
     /// </summary>
     public partial class App : Application
     {
